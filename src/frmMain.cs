@@ -79,6 +79,7 @@ namespace AlibabaRank
                 MaxPage = 20;
                 txtMaxPage.Text = "20";
             }
+            Alionline = Alipay = mixWholesale = tags = CreditFlag = sort = "";
             if (chkonlineStatus.Checked)
                 Alionline = "&onlineStatus=yes";
             if (chkOnlyAlipay.Checked)
@@ -92,9 +93,9 @@ namespace AlibabaRank
             if (cmbSort.SelectedIndex == 1)
                 sort = "&sortType=saleQuantity&descendOrder=true";
             if (cmbSort.SelectedIndex == 2)
-                sort = "&sortType=price&descendOrder=true";
-            if (cmbSort.SelectedIndex == 3)
                 sort = "&sortType=price&descendOrder=false";
+            if (cmbSort.SelectedIndex == 3)
+                sort = "&sortType=price&descendOrder=true";
 
             // Starts one background thread per keyword, all at once. Each thread reads MaxPage,
             // CompName and the filter fields while it runs.

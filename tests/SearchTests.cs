@@ -1,0 +1,107 @@
+using System;
+using System.Diagnostics;
+using System.Linq;
+using System.Net;
+using System.Windows.Forms;
+using Xunit;
+
+namespace AlibabaRank.Tests
+{
+    /// <summary>
+    /// 查询, against the offer search stand-in that stubs/run starts and its offers file.
+    /// </summary>
+    public class SearchTests
+    {
+        const string Address = "http://search.china.alibaba.com/selloffer/-{0}.html?industryFlag=commodity&pageSize=40&n=y&from=industrySearch&offset=4&beginPage={1}&filt=y";
+
+        static frmMain Form(string company, params string[] keys)
+        {
+            frmMain form = Ui.ShowBehindExpiry();
+            Ui.Get<TextBox>(form, "txtCompName").Text = company;
+            foreach (string key in keys)
+            {
+                Ui.Get<TextBox>(form, "txtKeyWord").Text = key;
+                Ui.Get<Button>(form, "btnAddKeyword").PerformClick();
+            }
+            Ui.Get<TextBox>(form, "txtMaxPage").Text = "2";
+            return form;
+        }
+
+        /// <summary>
+        /// Presses 查询 and waits until each row has its answer: "page pagerank rank url" a row.
+        /// </summary>
+        static string[] Search(frmMain form)
+        {
+            DataGridView grid = Ui.Get<DataGridView>(form, "dgvShowInfo");
+            Ui.Get<Button>(form, "btnSearch").PerformClick();
+            Stopwatch watch = Stopwatch.StartNew();
+            Func<DataGridViewRow, string> url = r => r.Cells["url"].Value.ToString();
+            while (grid.Rows.Cast<DataGridViewRow>().Any(r => url(r) == "查询中请稍候" || url(r).StartsWith("正在查询第")) && watch.ElapsedMilliseconds < 30000)
+                Application.DoEvents();
+            return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["page"].Value + " " + r.Cells["pagerank"].Value + " " + r.Cells["rank"].Value + " " + url(r)).ToArray();
+        }
+
+        [Fact]
+        public void SearchGivesEachKeywordItsRank()
+        {
+            using (frmMain form = Form("诸暨袜业有限公司", "袜子", "socks", "手套"))
+            {
+                Assert.Equal(new[]
+                {
+                    "2 3 43 " + string.Format(Address, "E8A29CE5AD90", 2),
+                    "1 2 2 " + string.Format(Address, "736F636B73", 1),
+                    "0 0 0 加油哦，在前2页没有找到"
+                }, Search(form));
+            }
+        }
+
+        [Fact]
+        public void FilterAndSortOrderChangeTheRank()
+        {
+            using (frmMain form = Form("诸暨袜业有限公司", "袜子"))
+            {
+                CheckBox online = Ui.Get<CheckBox>(form, "chkonlineStatus");
+                ComboBox sort = Ui.Get<ComboBox>(form, "cmbSort");
+
+                online.Checked = true;
+                Assert.StartsWith("1 15 15 ", Search(form)[0]);
+                online.Checked = false;
+                sort.SelectedIndex = 2;
+                Assert.StartsWith("1 1 1 ", Search(form)[0]);
+                sort.SelectedIndex = 3;
+                Assert.StartsWith("2 5 45 ", Search(form)[0]);
+                sort.SelectedIndex = 0;
+                Assert.StartsWith("2 3 43 ", Search(form)[0]);
+            }
+        }
+
+        [Fact]
+        public void SearchWarnsAndFallsBack()
+        {
+            using (frmMain form = Form("诸暨"))
+            {
+                Assert.Equal(new[] { "无关键词: 一个关键词都没有，你查给我看看" }, Ui.Run(() => Search(form)));
+
+                Ui.Get<TextBox>(form, "txtKeyWord").Text = "手套";
+                Ui.Get<Button>(form, "btnAddKeyword").PerformClick();
+                Ui.Get<TextBox>(form, "txtMaxPage").Text = "二十";
+                string[] rows = null;
+                Assert.Equal(new[] { "无公司名: 公司名称也不写清楚，你叫我查哪个" }, Ui.Run(() => rows = Search(form)));
+                Assert.Equal("20", Ui.Get<TextBox>(form, "txtMaxPage").Text);
+                Assert.Equal(new[] { "0 0 0 加油哦，在前20页没有找到" }, rows);
+
+                IWebProxy proxy = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:1");
+                try
+                {
+                    Ui.Run(() => rows = Search(form));
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = proxy;
+                }
+                Assert.Equal(new[] { "0 0 0 查询过程中发生了错误，可能查询次数太多，服务器拒绝，请过一段时间再查" }, rows);
+            }
+        }
+    }
+}
