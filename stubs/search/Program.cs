@@ -43,7 +43,8 @@ namespace AlibabaRank.Stubs
                     string head = body == null
                         ? "HTTP/1.1 404 Not Found\r\nContent-Length: 0\r\n"
                         : "HTTP/1.1 200 OK\r\nContent-Type: text/html; charset=gbk\r\nContent-Length: " + body.Length + "\r\n";
-                    byte[] headBytes = Encoding.ASCII.GetBytes(head + "Connection: close\r\n\r\n");
+                    // Mono reuses a proxy's connection unless Proxy-Connection says close.
+                    byte[] headBytes = Encoding.ASCII.GetBytes(head + "Connection: close\r\nProxy-Connection: close\r\n\r\n");
                     stream.Write(headBytes, 0, headBytes.Length);
                     if (body != null)
                         stream.Write(body, 0, body.Length);
