@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
@@ -34,10 +33,8 @@ namespace AlibabaRank.Tests
         {
             DataGridView grid = Ui.Get<DataGridView>(form, "dgvShowInfo");
             Ui.Get<Button>(form, "btnSearch").PerformClick();
-            Stopwatch watch = Stopwatch.StartNew();
             Func<DataGridViewRow, string> url = r => r.Cells["url"].Value.ToString();
-            while (grid.Rows.Cast<DataGridViewRow>().Any(r => url(r) == "查询中请稍候" || url(r).StartsWith("正在查询第")) && watch.ElapsedMilliseconds < 30000)
-                Application.DoEvents();
+            Ui.WaitFor(() => !grid.Rows.Cast<DataGridViewRow>().Any(r => url(r) == "查询中请稍候" || url(r).StartsWith("正在查询第")));
             return grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells["page"].Value + " " + r.Cells["pagerank"].Value + " " + r.Cells["rank"].Value + " " + url(r)).ToArray();
         }
 
