@@ -1,6 +1,7 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -16,27 +17,21 @@ namespace AlibabaRank.Tests
             return Ui.Get<DataGridView>(form, "dgvShowInfo").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ID"].Value + " " + r.Cells["keywrod"].Value).ToArray();
         }
 
-        static void Add(frmMain form, string key)
-        {
-            Ui.Get<TextBox>(form, "txtKeyWord").Text = key;
-            Ui.Get<Button>(form, "btnAddKeyword").PerformClick();
-        }
-
         [Fact]
         public void AddLeavesOutBlanksAndRepeats()
         {
             using (frmMain form = Ui.ShowBehindExpiry())
             {
-                Add(form, " 袜子 ");
+                Ui.Add(form, " 袜子 ");
                 // Enter in the keyword box presses the form's AcceptButton, 添加.
                 Ui.Get<TextBox>(form, "txtKeyWord").Text = "Socks";
-                typeof(Control).GetMethod("ProcessDialogKey", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(Ui.Get<TextBox>(form, "txtKeyWord"), new object[] { Keys.Enter });
+                typeof(Control).GetMethod("ProcessDialogKey", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(Ui.Get<TextBox>(form, "txtKeyWord"), new object[] { Keys.Enter });
                 Assert.Equal(new[] { "1 袜子", "2 Socks" }, Rows(form));
 
-                Assert.Equal(new[] { "无关键词: 你用空白去搜索，看阿里理你不" }, Ui.Run(() => Add(form, "  ")));
+                Assert.Equal(new[] { "无关键词: 你用空白去搜索，看阿里理你不" }, Ui.Run(() => Ui.Add(form, "  ")));
                 DataGridView grid = Ui.Get<DataGridView>(form, "dgvShowInfo");
                 grid.ClearSelection();
-                Assert.Equal(new[] { "重复: 此关键词已经添加了，不能重复添加" }, Ui.Run(() => Add(form, "SOCKS")));
+                Assert.Equal(new[] { "重复: 此关键词已经添加了，不能重复添加" }, Ui.Run(() => Ui.Add(form, "SOCKS")));
                 Assert.Equal(new[] { "1 袜子", "2 Socks" }, Rows(form));
                 Assert.True(grid.Rows[1].Selected);
             }
@@ -67,7 +62,7 @@ namespace AlibabaRank.Tests
             using (frmMain form = Ui.ShowBehindExpiry())
             {
                 foreach (string key in new[] { "袜子", "手套", "帽子" })
-                    Add(form, key);
+                    Ui.Add(form, key);
                 DataGridView grid = Ui.Get<DataGridView>(form, "dgvShowInfo");
                 Button delete = Ui.Get<Button>(form, "btnDel");
 

@@ -18,10 +18,7 @@ namespace AlibabaRank.Tests
             frmMain form = Ui.ShowBehindExpiry();
             Ui.Get<TextBox>(form, "txtCompName").Text = company;
             foreach (string key in keys)
-            {
-                Ui.Get<TextBox>(form, "txtKeyWord").Text = key;
-                Ui.Get<Button>(form, "btnAddKeyword").PerformClick();
-            }
+                Ui.Add(form, key);
             Ui.Get<TextBox>(form, "txtMaxPage").Text = "2";
             return form;
         }
@@ -79,8 +76,7 @@ namespace AlibabaRank.Tests
             {
                 Assert.Equal(new[] { "无关键词: 一个关键词都没有，你查给我看看" }, Ui.Run(() => Search(form)));
 
-                Ui.Get<TextBox>(form, "txtKeyWord").Text = "手套";
-                Ui.Get<Button>(form, "btnAddKeyword").PerformClick();
+                Ui.Add(form, "手套");
                 Ui.Get<TextBox>(form, "txtMaxPage").Text = "二十";
                 string[] rows = null;
                 Assert.Equal(new[] { "无公司名: 公司名称也不写清楚，你叫我查哪个" }, Ui.Run(() => rows = Search(form)));

@@ -25,11 +25,8 @@ namespace AlibabaRank.Tests
             File.Delete(ConfigPath);
             frmMain form = Ui.ShowBehindExpiry();
             Ui.Get<TextBox>(form, "txtCompName").Text = "义乌小商品有限公司";
-            foreach (string key in new[] { "袜子", "Socks" })
-            {
-                Ui.Get<TextBox>(form, "txtKeyWord").Text = key;
-                Ui.Get<Button>(form, "btnAddKeyword").PerformClick();
-            }
+            Ui.Add(form, "袜子");
+            Ui.Add(form, "Socks");
             Ui.Get<TextBox>(form, "txtMaxPage").Text = "30";
 
             Ui.Get<Button>(form, "btnExit").PerformClick();

@@ -12,8 +12,8 @@ using Xunit;
 namespace AlibabaRank.Tests
 {
     /// <summary>
-    /// The two helpers of the tests: a frmMain shown behind its expiry check, and the message boxes
-    /// and dialogs that a job opens, read and closed.
+    /// The helpers of the tests: a frmMain shown behind its expiry check and reached through its
+    /// controls, and the message boxes and dialogs that a job opens, read and closed.
     /// </summary>
     static class Ui
     {
@@ -34,6 +34,15 @@ namespace AlibabaRank.Tests
         public static T Get<T>(Form form, string name)
         {
             return (T)form.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        }
+
+        /// <summary>
+        /// Types a keyword and presses 添加.
+        /// </summary>
+        public static void Add(frmMain form, string key)
+        {
+            Get<TextBox>(form, "txtKeyWord").Text = key;
+            Get<Button>(form, "btnAddKeyword").PerformClick();
         }
 
         /// <summary>
