@@ -45,8 +45,8 @@ static int same(const char *s, const char *e, const char *name)
 }
 
 /*
- * Walks the lines of text. Sets *in_section while the line is in the section, and gives back the
- * start and end of the value where the line holds the key, else NULL.
+ * Looks at one line of the file. Sets *in_section while the lines are in the section, and gives
+ * back the start and end of the value where the line holds the key, else NULL.
  */
 static const char *find_value(const char *line, const char *end, const char *section,
                               const char *key, int *in_section, const char **value_end)
