@@ -222,6 +222,9 @@ namespace AlibabaRank
             }
             else
             {
+                // A row deleted while its search runs has left the grid, and its writes are dropped.
+                if (rowindex < 0 || rowindex >= dgvShowInfo.Rows.Count)
+                    return;
                 dgvShowInfo.Rows[rowindex].Cells["page"].Value = page;
                 dgvShowInfo.Rows[rowindex].Cells["url"].Value = url;
                 dgvShowInfo.Rows[rowindex].Cells["rank"].Value = rank;

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Windows.Forms;
@@ -46,6 +47,59 @@ namespace AlibabaRank.Tests
                     "1 2 2 " + string.Format(Address, "736F636B73", 1),
                     "0 0 0 加油哦，在前2页没有找到"
                 }, Search(form));
+            }
+        }
+
+        /// <summary>
+        /// Hands each request on to the stand-in and notes its address.
+        /// </summary>
+        class Recorder : IWebProxy
+        {
+            public IWebProxy Next = WebRequest.DefaultWebProxy;
+            public List<string> Asked = new List<string>();
+            public ICredentials Credentials { get; set; }
+
+            public Uri GetProxy(Uri destination)
+            {
+                lock (Asked)
+                    Asked.Add(destination.ToString());
+                return Next.GetProxy(destination);
+            }
+
+            public bool IsBypassed(Uri host)
+            {
+                return Next.IsBypassed(host);
+            }
+        }
+
+        [Fact]
+        public void DeletingARowWhileItIsSearchedLeavesItsThreadRunning()
+        {
+            // The test host lets an unhandled exception end a thread quietly, so the test looks
+            // for the page that the deleted keyword's thread asks for after the row is gone.
+            // 袜子 is found on page 2, well before 手套 has gone through 5 pages.
+            Recorder recorder = new Recorder();
+            WebRequest.DefaultWebProxy = recorder;
+            try
+            {
+                using (frmMain form = Form("诸暨袜业有限公司", "手套", "袜子"))
+                {
+                    DataGridView grid = Ui.Get<DataGridView>(form, "dgvShowInfo");
+                    Ui.Get<TextBox>(form, "txtMaxPage").Text = "5";
+                    Ui.Get<Button>(form, "btnSearch").PerformClick();
+                    Ui.WaitFor(() => grid.Rows[1].Cells["url"].Value.ToString() == "正在查询第1页");
+                    grid.ClearSelection();
+                    grid.Rows[1].Selected = true;
+                    Ui.Get<Button>(form, "btnDel").PerformClick();
+                    string page2 = string.Format(Address, "E8A29CE5AD90", 2);
+                    Ui.WaitFor(() => grid.Rows[0].Cells["url"].Value.ToString().StartsWith("加油哦") && recorder.Asked.Contains(page2));
+                    Assert.Contains(page2, recorder.Asked);
+                    Assert.Equal(new[] { "1 手套 加油哦，在前5页没有找到" }, grid.Rows.Cast<DataGridViewRow>().Select(r => r.Cells[0].Value + " " + r.Cells[1].Value + " " + r.Cells["url"].Value).ToArray());
+                }
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = recorder.Next;
             }
         }
 
