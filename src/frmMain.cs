@@ -344,8 +344,9 @@ namespace AlibabaRank
             txtCompName.Text = sb.ToString();
 
             sb = new StringBuilder(2000);
-            // A 2000-character buffer caps how much of the saved keyword list is read back.
-            GetPrivateProfileString("KeyWord", "key", "", sb, 2000, Application.StartupPath + "/config.ini");
+            // A full buffer means the saved keyword list was cut, so the buffer doubles until it fits.
+            while (GetPrivateProfileString("KeyWord", "key", "", sb, sb.Capacity, Application.StartupPath + "/config.ini") == sb.Capacity - 1)
+                sb = new StringBuilder(sb.Capacity * 2);
 
             foreach (string s in sb.ToString().Split("\t".ToCharArray(), StringSplitOptions.RemoveEmptyEntries))
             {
@@ -354,10 +355,9 @@ namespace AlibabaRank
                 AddKeyWord(s);
             }
 
-            sb = new StringBuilder(3);
-            // A size of 3 leaves room for two characters plus the terminator, so page counts up to
-            // 99 round-trip.
-            GetPrivateProfileString("Pars", "MaxPage", "", sb, 3, Application.StartupPath + "/config.ini");
+            sb = new StringBuilder(12);
+            // A size of 12 leaves room for any int page count plus the terminator.
+            GetPrivateProfileString("Pars", "MaxPage", "", sb, 12, Application.StartupPath + "/config.ini");
             try
             {
                 txtMaxPage.Text = int.Parse(sb.ToString()).ToString();

@@ -77,7 +77,7 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
 {
     char *text = read_all(path);
     const char *line = text, *value = NULL, *value_end = NULL;
-    int in_section = 0, n;
+    int in_section = 0, n, cut;
     while (*line && !value)
     {
         const char *end = strchr(line, '\n');
@@ -97,7 +97,8 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
         return 0;
     }
     n = value_end - value;
-    if (n > size - 1)
+    cut = n > size - 1;
+    if (cut)
     {
         n = size - 1;
         /* Cuts at a character's start, not inside its UTF-8 bytes. */
@@ -107,7 +108,8 @@ int GetPrivateProfileString(const char *section, const char *key, const char *de
     memcpy(ret, value, n);
     ret[n] = 0;
     free(text);
-    return n;
+    /* As on Windows, a value cut to fit gives back size - 1. */
+    return cut ? size - 1 : n;
 }
 
 long WritePrivateProfileString(const char *section, const char *key, const char *val,
