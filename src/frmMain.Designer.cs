@@ -48,7 +48,7 @@ namespace AlibabaRank
             this.btnInsert = new System.Windows.Forms.Button();
             this.chkCreditFlag = new System.Windows.Forms.CheckBox();
             this.ID = new System.Windows.Forms.DataGridViewTextBoxColumn();
-            this.keywrod = new System.Windows.Forms.DataGridViewTextBoxColumn();
+            this.keyword = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.page = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.pagerank = new System.Windows.Forms.DataGridViewTextBoxColumn();
             this.rank = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -157,7 +157,7 @@ namespace AlibabaRank
             this.dgvShowInfo.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
             this.dgvShowInfo.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] {
             this.ID,
-            this.keywrod,
+            this.keyword,
             this.page,
             this.pagerank,
             this.rank,
@@ -322,10 +322,10 @@ namespace AlibabaRank
             this.ID.ReadOnly = true;
             this.ID.Width = 40;
             // 
-            // keywrod
+            // keyword
             // 
-            this.keywrod.HeaderText = "关键词";
-            this.keywrod.Name = "keywrod";
+            this.keyword.HeaderText = "关键词";
+            this.keyword.Name = "keyword";
             // 
             // page
             // 
@@ -417,7 +417,7 @@ namespace AlibabaRank
         private System.Windows.Forms.Button btnInsert;
         private System.Windows.Forms.CheckBox chkCreditFlag;
         private System.Windows.Forms.DataGridViewTextBoxColumn ID;
-        private System.Windows.Forms.DataGridViewTextBoxColumn keywrod;
+        private System.Windows.Forms.DataGridViewTextBoxColumn keyword;
         private System.Windows.Forms.DataGridViewTextBoxColumn page;
         private System.Windows.Forms.DataGridViewTextBoxColumn pagerank;
         private System.Windows.Forms.DataGridViewTextBoxColumn rank;

@@ -129,7 +129,7 @@ namespace AlibabaRank
                 SetValue(dgvr.Index, 0, "正在查询第" + i.ToString() + "页", 0, 0);
                 //新地址格式
                 string purl = string.Format(url,
-                                    CodeKeyWrod(dgvr.Cells[1].Value.ToString().Trim()),
+                                    CodeKeyWord(dgvr.Cells[1].Value.ToString().Trim()),
                                     Alionline,
                                     Alipay,
                                     CreditFlag,
@@ -194,9 +194,9 @@ namespace AlibabaRank
         /// <summary>
         /// 将字符编码成16--ASC
         /// </summary>
-        private string CodeKeyWrod(string KeyWrod)
+        private string CodeKeyWord(string KeyWord)
         {
-            byte[] byStr = System.Text.Encoding.Default.GetBytes(KeyWrod);
+            byte[] byStr = System.Text.Encoding.Default.GetBytes(KeyWord);
             StringBuilder sb = new StringBuilder();
             foreach (byte b in byStr)
             {

@@ -14,7 +14,7 @@ namespace AlibabaRank.Tests
     {
         static string[] Rows(frmMain form)
         {
-            return Ui.Get<DataGridView>(form, "dgvShowInfo").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ID"].Value + " " + r.Cells["keywrod"].Value).ToArray();
+            return Ui.Get<DataGridView>(form, "dgvShowInfo").Rows.Cast<DataGridViewRow>().Select(r => r.Cells["ID"].Value + " " + r.Cells["keyword"].Value).ToArray();
         }
 
         [Fact]

@@ -60,7 +60,7 @@ namespace AlibabaRank.Stubs
             Match m = Regex.Match(uri.AbsolutePath, "^/selloffer/-((?:[0-9A-Fa-f]{2})*)\\.html$");
             if (!m.Success)
                 return null;
-            // The keyword's bytes, as CodeKeyWrod wrote them in hex from Encoding.Default.
+            // The keyword's bytes, as CodeKeyWord wrote them in hex from Encoding.Default.
             string hex = m.Groups[1].Value;
             byte[] bytes = new byte[hex.Length / 2];
             for (int i = 0; i < bytes.Length; i++)
