@@ -139,10 +139,10 @@ namespace AlibabaRank
                                     i.ToString());
 
                 //采集网页
-               string StrSouce = pick.PickGetHttpData(purl);
+               string StrSource = pick.PickGetHttpData(purl);
                 // A reply under 30 characters is taken as a refusal, and this keyword stops
                 // without checking later pages.
-                if (StrSouce.Length < 30)
+                if (StrSource.Length < 30)
                 {
                     SetValue(dgvr.Index, 0, "查询过程中发生了错误，可能查询次数太多，服务器拒绝，请过一段时间再查", 0, 0);
                     return;
@@ -154,15 +154,15 @@ namespace AlibabaRank
                     // Cuts the offer list up to "var coaseParam". If there is no match, Value is
                     // empty, the name check fails and the next page is fetched.
                     rg = new Regex("<ul\\sclass=\"sw-mod-popOfferImgs\">[\\s\\S]+?var\\scoaseParam");
-                    StrSouce = rg.Match(StrSouce).Value;
+                    StrSource = rg.Match(StrSource).Value;
 
                     //过滤其它链接
-                    if (StrSouce.IndexOf(CompName) > 0)
+                    if (StrSource.IndexOf(CompName) > 0)
                     {
                         // Each <ul> block counts as one offer, so its match index is its position
                         // on the page.
                         rg = new Regex("<ul[\\s\\S]+?</ul>");
-                        MatchCollection ms = rg.Matches(StrSouce);
+                        MatchCollection ms = rg.Matches(StrSource);
                         for (int k = 0; k < ms.Count; k++)
                         {
                             if (ms[k].Value.IndexOf(CompName) > 0)
