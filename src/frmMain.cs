@@ -371,14 +371,14 @@ namespace AlibabaRank
             cmbSort.SelectedIndex = 0;
             Show();
 
-            button1_Click(sender,  e);
+            ShowADWindow(sender,  e);
         }
 
         /// <summary>
         /// The ad form runs its own message loop on a separate STA thread. The OpenForms check
         /// keeps it to a single instance.
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void ShowADWindow(object sender, EventArgs e)
         {
             //广告窗口
             if (Application.OpenForms["frmShowAD"] == null)
@@ -405,7 +405,7 @@ namespace AlibabaRank
                 this.webBrowserAD.Refresh();
             }
             catch { }
-            button1_Click(sender, e);
+            ShowADWindow(sender, e);
         }
 
         private void btnAbout_Click(object sender, EventArgs e)
