@@ -202,7 +202,7 @@ namespace AlibabaRank
             {
                 // Each byte of the keyword, in the system ANSI code page, becomes uppercase hex.
                 // For example, "A" is byte 0x41, which gives "41".
-                sb.Append(Convert.ToString(int.Parse(b.ToString()), 16).ToUpper());
+                sb.Append(Convert.ToString(b, 16).ToUpper());
             }
             return sb.ToString();
         }
@@ -215,10 +215,9 @@ namespace AlibabaRank
         private void SetValue(int rowindex,int rank,string url,int pagerank,int page)
         {
             //跨线程
-            SetGridValue sgv = new SetGridValue(SetValue);
             if (dgvShowInfo.InvokeRequired)
             {
-                dgvShowInfo.Invoke(sgv, rowindex, rank, url, pagerank, page);
+                dgvShowInfo.Invoke(new SetGridValue(SetValue), rowindex, rank, url, pagerank, page);
             }
             else
             {
