@@ -52,9 +52,8 @@ namespace AlibabaRank
 
         private void frmShowAD_Load(object sender, EventArgs e)
         {
-            // Millisecond runs 0 to 999, so the modulus picks index 0, 1 or 2. The 3 must match
-            // the length of ads.
-            string s = this.ads[System.DateTime.Now.Millisecond % 3];
+            // Millisecond runs 0 to 999, so the modulus picks one of the ads.
+            string s = this.ads[System.DateTime.Now.Millisecond % this.ads.Length];
             this.webBrowser1.Navigate(s);
             this.Left = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Width - 320;
             this.Top = System.Windows.Forms.Screen.PrimaryScreen.WorkingArea.Height;
